@@ -27,7 +27,7 @@ public class DaldaLorInApps : MonoBehaviour
 
     void Start()
     {
-
+        GoogleBilling.purchaseSucceededEvent += purchaseSucessEvent;
     }
     /// <summary>
     /// Raises the purchase sucess event.

@@ -312,13 +312,8 @@ public class GameManager : MonoBehaviour {
 		
 		
 				
-		// Only clearing the newest unlocked level unlocks the next, and no further than level 10.
-		if(CurrentLevel==PlayerPrefs.GetInt("UnlockedLevels") && CurrentLevel<10){
-			PlayerPrefs.SetInt("UnlockedLevels",CurrentLevel+1);
-		}
-		
-		// Also true right after the unlock above, so replays and first clears of levels 1 to 9 pay
-		// half: level 3 with a 600 bonus gives (8000+600)/2 = 4300. Integer division drops odd
+		// Checked before the unlock below, so only a replay, with a later level already unlocked,
+		// pays half: level 3 with a 600 bonus gives (8000+600)/2 = 4300. Integer division drops odd
 		// halves.
 		if(PlayerPrefs.GetInt("UnlockedLevels")>CurrentLevel){
 			
@@ -334,6 +329,10 @@ public class GameManager : MonoBehaviour {
 			Bonus.text="Head Shot : " + HeadshotBonus;
 			TotalReward.text="Total Reward: "+ (LevelReward[CurrentLevel-1]+HeadshotBonus);
 
+		}
+		// Only clearing the newest unlocked level unlocks the next, and no further than level 10.
+		if(CurrentLevel==PlayerPrefs.GetInt("UnlockedLevels") && CurrentLevel<10){
+			PlayerPrefs.SetInt("UnlockedLevels",CurrentLevel+1);
 		}
 		Debug.Log("TotalMoney"+PlayerPrefs.GetInt("TotalMoney"));
 		Money.gameObject.SetActive(true);

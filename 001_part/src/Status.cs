@@ -101,9 +101,21 @@ public class Status : MonoBehaviour {
 	}
 
 	public void CopyTransformsRecurse(Transform src, GameObject  dst ) {     
+		// Each child of the copy takes the pose of the same-named child of the source.
+		foreach (Transform child in dst.transform) {
+			Transform curSrc = src.FindChild(child.name);
+			if (curSrc) {
+				child.localPosition = curSrc.localPosition;
+				child.localRotation = curSrc.localRotation;
+				CopyTransformsRecurse(curSrc, child.gameObject);
+			}
+		}
 	}	
 	
 	private void SpreadBloodNow()
 	{
+		// FixedUpdate grows it from here.
+		BloodSpread.gameObject.SetActive(true);
+		BloodSpread.GetComponent<MeshRenderer>().enabled = true;
 	}
 }

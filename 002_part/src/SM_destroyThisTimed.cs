@@ -12,6 +12,7 @@ public partial class SM_destroyThisTimed : MonoBehaviour
 	
 	public virtual void  Start()
 	{
+		Destroy(this.gameObject, this.destroyTime);
 	}
 	
 	public virtual void  Update()

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Flies along its forward in scaled time, casting a ray ahead, and tells the camera preset when a
+/// hit zone first comes into its path, when the zone is close and when it is reached.
+/// </summary>
+public class AS_Bullet : MonoBehaviour {
+	public float HitForce = 100;
+	public float Speed = 200;
+	public float Range = 1000;
+	// A zone ahead nearer than this counts as close.
+	public float CloseRange = 5;
+	public AS_ActionPreset ActionPreset;
+	float travelled;
+	bool detected, close;
+	
+	void Update () {
+		float step = Speed * Time.deltaTime;
+		RaycastHit hit;
+		if ( Physics.Raycast( transform.position, transform.forward, out hit, Range - travelled ) ) {
+			AS_BulletHiter target = hit.collider.GetComponent<AS_BulletHiter>();
+			if ( target ) {
+				if ( !detected ) {
+					detected = true;
+					ActionPreset.FirstDetected( this, target, hit.point );
+				}
+				if ( !close && hit.distance <= CloseRange ) {
+					close = true;
+					ActionPreset.TargetDetected( this, target, hit.point );
+				}
+				if ( hit.distance <= step ) {
+					transform.position = hit.point;
+					target.OnHit( hit, this );
+					ActionPreset.TargetHited( this, target, hit.point );
+					Destroy( gameObject );
+					return;
+				}
+			}
+		}
+		transform.position += transform.forward * step;
+		travelled += step;
+		if ( travelled >= Range )
+			Destroy( gameObject );
+	}
+}
