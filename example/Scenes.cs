@@ -163,8 +163,10 @@ public static class Scenes
         if (n == 2)
         {
             GameObject gate = Obj("Gate", 0, 0, 45);
-            alerts.AlertNRunChars = new[] { Target("Zombie1", -40, 0, 45, gate).gameObject, Target("Zombie2", 40, 0, 45, gate).gameObject };
-            foreach (GameObject z in alerts.AlertNRunChars) z.GetComponent<Enemy>().CanMove = true;
+            Target("Zombie1", -40, 0, 45, gate).CanMove = true;
+            Target("Zombie2", 40, 0, 45, gate).CanMove = true;
+            alerts.RunChars = new GameObject[0];
+            alerts.AlertNRunChars = new[] { target.gameObject };
             manager.LevelTarget = 3;
         }
         if (n == 3)

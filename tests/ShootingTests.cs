@@ -53,7 +53,8 @@ public class ShootingTests : Play
     public void AShotAtTheBombCarrierBlowsHimUpAndFailsTheMission()
     {
         Start("Level3");
-        Do("look -5 -0.5", "wait 1", "tap Shoot", "wait 1");
+        Do("look -5 -0.5", "wait 1", "tap Shoot");
+        Until(() => Manager.LevelFailed);
         Assert.Equal("Hit Head Only", Msg);
         Assert.All(Find("Bomber").GetComponentsInChildren<Renderer>(), r => Assert.False(r.enabled));
         Assert.True(Find("Explosion").activeSelf);

@@ -9,7 +9,7 @@ public class AS_Bullet : MonoBehaviour {
 	public float Speed = 200;
 	public float Range = 1000;
 	// A zone ahead nearer than this counts as close.
-	public float CloseRange = 5;
+	public float CloseRange = 10;
 	public AS_ActionPreset ActionPreset;
 	float travelled;
 	bool detected, close;
