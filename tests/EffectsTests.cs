@@ -18,6 +18,7 @@ public class EffectsTests : Play
         Do("wait 0.6");
         Assert.False(blast);
         GameObject smoke = Find("Smoke(Clone)");
+        Assert.Equal(new Vector3(-4.4f, 1, 25), smoke.transform.position);
         Assert.True((smoke.transform.rotation * Vector3.up - Vector3.up).magnitude < 1e-3f);
         Do("wait 5");
         Assert.False(smoke);

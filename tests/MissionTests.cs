@@ -61,6 +61,7 @@ public class MissionTests : Play
         Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevels"));
         Assert.Equal(1, PlayerPrefs.GetInt("PDummyCounter"));
         Assert.Contains("interstitial", Output);
+        Assert.False(Find("Gplus").activeSelf);
         Assert.Contains("rating prompt", Output);
         HeadShot("Level1");
         Do("wait 4.1");

@@ -40,6 +40,19 @@ public class ShootingTests : Play
     }
 
     [Fact]
+    public void AHitOnADeadBodySpreadsItsBloodAtOnce()
+    {
+        Start("Level1");
+        Get<Enemy>("Target").IamDead();
+        Do("look 0 -0.5", "wait 1", "tap Shoot");
+        Status target = Get<Status>("Target");
+        Until(() => !target.CanHit);
+        Do("wait 0.5");
+        Assert.True(target.BloodSpread.activeSelf);
+        Assert.True(target.BloodSpread.GetComponent<MeshRenderer>().enabled);
+    }
+
+    [Fact]
     public void AShotAtTheCivilianFailsTheMission()
     {
         PlayerPrefs.SetInt("GunDamage", 100);
@@ -108,7 +121,11 @@ public class ShootingTests : Play
             Start(level);
             Do("look 0 -0.5", "wait 1", "tap Shoot");
             Until(() => Time.timeScale == 0.08f);
-            Assert.Equal(followed, Get<AS_ActionCamera>("AS_ActionCamera").ObjectFollowing.name);
+            cam = Get<AS_ActionCamera>("AS_ActionCamera");
+            Assert.Equal(followed, cam.ObjectFollowing.name);
+            Do("wait 0.1");
+            if (level == "Level2")
+                Assert.Equal(2.236, Vector3.Distance(cam.transform.position, cam.ObjectFollowing.transform.position), 3);
         }
     }
 

@@ -11,7 +11,8 @@ public class AS_ActionCamera : MonoBehaviour {
 	Vector3 offset, lookAtPosition;
 	float slowmotionEnd = -1, actionEnd = -1;
 	
-	void Update () {
+	// After every Update, so it follows where the objects have moved this frame.
+	void LateUpdate () {
 		if ( slowmotionEnd >= 0 && Time.realtimeSinceStartup >= slowmotionEnd ) {
 			slowmotionEnd = -1;
 			Time.timeScale = 1;

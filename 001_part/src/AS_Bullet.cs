@@ -17,28 +17,27 @@ public class AS_Bullet : MonoBehaviour {
 	void Update () {
 		float step = Speed * Time.deltaTime;
 		RaycastHit hit;
-		if ( Physics.Raycast( transform.position, transform.forward, out hit, Range - travelled ) ) {
-			AS_BulletHiter target = hit.collider.GetComponent<AS_BulletHiter>();
-			if ( target ) {
-				if ( !detected ) {
-					detected = true;
-					ActionPreset.FirstDetected( this, target, hit.point );
-				}
-				if ( !close && hit.distance <= CloseRange ) {
-					close = true;
-					ActionPreset.TargetDetected( this, target, hit.point );
-				}
-				if ( hit.distance <= step ) {
-					transform.position = hit.point;
-					target.OnHit( hit, this );
-					ActionPreset.TargetHited( this, target, hit.point );
-					Destroy( gameObject );
-					return;
-				}
-			}
+		AS_BulletHiter target = null;
+		if ( Physics.Raycast( transform.position, transform.forward, out hit, Range - travelled ) )
+			target = hit.collider.GetComponent<AS_BulletHiter>();
+		if ( target && hit.distance <= step ) {
+			transform.position = hit.point;
+			target.OnHit( hit, this );
+			ActionPreset.TargetHited( this, target, hit.point );
+			Destroy( gameObject );
+			return;
 		}
 		transform.position += transform.forward * step;
 		travelled += step;
+		// Reported after the move, so the preset places the camera by where the bullet now is.
+		if ( target && !detected ) {
+			detected = true;
+			ActionPreset.FirstDetected( this, target, hit.point );
+		}
+		if ( target && !close && hit.distance - step <= CloseRange ) {
+			close = true;
+			ActionPreset.TargetDetected( this, target, hit.point );
+		}
 		if ( travelled >= Range )
 			Destroy( gameObject );
 	}

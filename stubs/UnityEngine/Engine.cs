@@ -85,6 +85,8 @@ namespace UnityEngine
                     if (Live(b)) b.Call("FixedUpdate");
             foreach (MonoBehaviour b in scripts.Where(b => b.started).ToList())
                 if (Live(b)) b.Call("Update");
+            foreach (MonoBehaviour b in scripts.Where(b => b.started).ToList())
+                if (Live(b)) b.Call("LateUpdate");
             foreach (GameObject g in Objects().Where(g => g.activeInHierarchy).ToList())
                 g.components.OfType<NavMeshAgent>().ToList().ForEach(a => a.Move());
             foreach (var i in invokes.Where(i => i.at <= Time.time && i.frame < frame).ToList())

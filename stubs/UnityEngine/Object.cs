@@ -211,8 +211,8 @@ namespace UnityEngine
         public bool enabled = true;
     }
 
-    /// <summary>The frame loop calls Awake, Start, FixedUpdate and Update by name, as the engine
-    /// does, private methods included.</summary>
+    /// <summary>The frame loop calls Awake, Start, FixedUpdate, Update and LateUpdate by name, as
+    /// the engine does, private methods included.</summary>
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
