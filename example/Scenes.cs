@@ -81,6 +81,7 @@ public static class Scenes
         return enemy;
     }
 
+    /// <summary>A target: a head zone, a body zone and plain legs.</summary>
     static Enemy Target(string name, float x, float y, float z, GameObject runTo)
     {
         Enemy e = Character(name, x, y, z, "Enemy", runTo);

@@ -36,7 +36,7 @@ namespace UnityEngine
                     {
                         if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object mapped))
                             f.SetValue(c, mapped);
-                        else if (f.GetValue(c) is Object[] array && f.FieldType.IsArray)
+                        else if (f.GetValue(c) is Object[] array)
                         {
                             var copied = (Object[])array.Clone();
                             for (int i = 0; i < copied.Length; i++)
