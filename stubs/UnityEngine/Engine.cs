@@ -80,13 +80,14 @@ namespace UnityEngine
                     b.started = true;
                     b.Call("Start");
                 }
-            if (Time.timeScale > 0)
-                foreach (MonoBehaviour b in scripts.Where(b => b.started).ToList())
-                    if (Live(b)) b.Call("FixedUpdate");
-            foreach (MonoBehaviour b in scripts.Where(b => b.started).ToList())
-                if (Live(b)) b.Call("Update");
-            foreach (MonoBehaviour b in scripts.Where(b => b.started).ToList())
-                if (Live(b)) b.Call("LateUpdate");
+            void Send(string method)
+            {
+                foreach (MonoBehaviour b in scripts.Where(b => b.started))
+                    if (Live(b)) b.Call(method);
+            }
+            if (Time.timeScale > 0) Send("FixedUpdate");
+            Send("Update");
+            Send("LateUpdate");
             foreach (GameObject g in Objects().Where(g => g.activeInHierarchy).ToList())
                 g.components.OfType<NavMeshAgent>().ToList().ForEach(a => a.Move());
             foreach (var i in invokes.Where(i => i.at <= Time.time && i.frame < frame).ToList())
