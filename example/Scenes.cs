@@ -57,15 +57,16 @@ public static class Scenes
         return zone;
     }
 
-    /// <summary>A character with its Enemy, Status and Animator, a mesh, the blood that spreads
-    /// under it and a dead body of the same parts. The zones are added by the caller.</summary>
+    /// <summary>A character with its Enemy, Status, Animator and AnimController, a mesh, the
+    /// blood that spreads under it and a dead body of the same parts. The zones are added by the
+    /// caller.</summary>
     static Enemy Character(string name, float x, float y, float z, string tag, GameObject target = null, bool animated = true)
     {
         GameObject c = Obj(name, x, y, z, null, tag);
         Enemy enemy = c.AddComponent<Enemy>();
         enemy.Myself = c.transform;
         enemy.Target = target;
-        if (animated) c.AddComponent<Animator>();
+        if (animated) { c.AddComponent<Animator>(); c.AddComponent<AnimController>(); }
         Status status = c.AddComponent<Status>();
         status.Myself = c;
         Obj("Mesh", 0, 0, 0, c).AddComponent<SkinnedMeshRenderer>();

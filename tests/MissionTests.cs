@@ -21,6 +21,7 @@ public class MissionTests : Play
         Do("load Level1");
         Assert.Equal("Restaurant Attacked", Get<GUIText>("TaskTitle").text);
         Do("tap StartGame");
+        Assert.Same(Get<Animator>("Target"), Get<AnimController>("Target").MyAnimator);
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Get<GUITexture>("Shoot").enabled);
         Assert.False(Find("TaskBG").activeSelf);
