@@ -146,18 +146,28 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void ATargetThatReachesItsPointFailsTheMissionOrOnLevel2StopsAndAlertsEveryone()
+    public void AShotEnemyStopsTwoSecondsAndOneAtItsPointFailsTheMissionOrOnLevel2StopsAndAlertsOnce()
     {
         Start("Level1");
         Do("look 20 0", "wait 1", "tap Shoot", "wait 10");
         Assert.Equal("Be Fast,Target Ran away.", Msg);
         Assert.False(Find("Target").activeSelf);
         Start("Level2");
+        Enemy zombie2 = Get<Enemy>("Zombie2");
+        zombie2.isOnShot = true;
+        Do("wait 1");
+        zombie2.isOnShot = true;
+        Do("wait 1.1");
+        Assert.Equal(3f, zombie2.Speed);
         Do("wait 14");
         Assert.True(Find("Zombie1").activeSelf);
         Assert.False(Get<Enemy>("Zombie1").CanMove);
         Assert.Equal(8, Anim("Zombie1"));
-        Assert.True(Get<AlertManager>("GameManager").AlertAll);
+        AlertManager alerts = Get<AlertManager>("GameManager");
+        Assert.True(alerts.AlertAll);
+        alerts.AlertAll = false;
+        Do("wait 0.1");
+        Assert.False(alerts.AlertAll);
     }
 
     [Fact]

@@ -31,15 +31,15 @@ public class AppodealDemo : MonoBehaviour, IVideoAdListener
         // count at zero.
         if (PlayerPrefs.GetInt("Day") == 0)
         {
-            currentdate = DateTime.Now.Day;
+            currentdate = (DateTime.Now - DateTime.MinValue).Days;
            
             PlayerPrefs.SetInt("Day", currentdate);
             PlayerPrefs.SetInt("TotalClicks", 0);
             
         }
-        // Only the day of the month is stored, so any other stored value starts a fresh count of
-        // zero.
-        if (PlayerPrefs.GetInt("Day") == DateTime.Now.Day)
+        // The stored day counts days since the year 1, so any other stored value starts a fresh
+        // count of zero.
+        if (PlayerPrefs.GetInt("Day") == (DateTime.Now - DateTime.MinValue).Days)
         {
 
             CheckClicks();
@@ -50,7 +50,7 @@ public class AppodealDemo : MonoBehaviour, IVideoAdListener
         else
         {
             print("set new date ");
-            currentdate = DateTime.Now.Day;
+            currentdate = (DateTime.Now - DateTime.MinValue).Days;
             PlayerPrefs.SetInt("Day", currentdate);
             PlayerPrefs.SetInt("TotalClicks", 0);
             CheckClicks();

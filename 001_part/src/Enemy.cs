@@ -42,7 +42,8 @@ public class Enemy : MonoBehaviour
 		if(isOnShot)
 		{
 			// Speed is saved before it is zeroed so RestoreSpeed can bring it back two seconds
-			// later.
+			// later; a hit while already stopped keeps the speed saved before.
+			if(Speed!=0)
 			BackupSpeed=Speed;
 			Invoke("RestoreSpeed",2);
 			Speed=0;
@@ -85,7 +86,7 @@ public class Enemy : MonoBehaviour
 			NavAgent.enabled=false;
 		}
 		// Coming within 2 units counts as reaching the target. BombSpot targets never trigger an
-		// escape.
+		// escape. In level 2 the enemy stays in view, but this script stops, so it reports once.
 		if (Target && Vector3.Distance(transform.position, Target.transform.position) <= 2.0f && gameObject.tag == "Enemy" && Target.tag!="BombSpot")
 		{
 			GameObject.Find("GameManager").GetComponent<GameManager>().TargetRanAway();
@@ -94,6 +95,7 @@ public class Enemy : MonoBehaviour
 				CanMove=false;
 				MyAnimator.SetInteger("CurrentAnimation",8);
 				GameObject.Find("GameManager").SendMessage("AlertEveryOne");
+				enabled=false;
 			}
 			else
 			{
