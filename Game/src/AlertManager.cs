@@ -59,13 +59,13 @@ public class AlertManager : MonoBehaviour {
 
 	void RunSelected(){
 		if(RunChars.Length>0){
-			for (int i5=0; i5<=RunChars.Length-1; i5++) {
-				if(RunChars[i5].GetComponent<Enemy>()){
-					RunChars[i5].GetComponent<Enemy>().RunMe();
+			for (int i=0; i<=RunChars.Length-1; i++) {
+				if(RunChars[i].GetComponent<Enemy>()){
+					RunChars[i].GetComponent<Enemy>().RunMe();
 					// RunMe is still called on enemies without a NavAgent; only enabling the agent
 					// is skipped.
-					if(RunChars[i5].GetComponent<Enemy>().NavAgent){
-						RunChars[i5].GetComponent<Enemy>().NavAgent.enabled = true;
+					if(RunChars[i].GetComponent<Enemy>().NavAgent){
+						RunChars[i].GetComponent<Enemy>().NavAgent.enabled = true;
 					}
 				}
 			}
@@ -78,9 +78,9 @@ public class AlertManager : MonoBehaviour {
 		
 		void AlertAndRun(){
 		if(AlertNRunChars.Length>0){
-			for (int i1=0; i1<=AlertNRunChars.Length-1; i1++) {
-				if(AlertNRunChars[i1].GetComponent<Enemy>()){
-					AlertNRunChars[i1].GetComponent<Enemy>().AlerNRun();
+			for (int i=0; i<=AlertNRunChars.Length-1; i++) {
+				if(AlertNRunChars[i].GetComponent<Enemy>()){
+					AlertNRunChars[i].GetComponent<Enemy>().AlerNRun();
 				}
 			}
 			
@@ -92,9 +92,9 @@ public class AlertManager : MonoBehaviour {
 
 		public void KillSelected(){
 		if(KillChars.Length>0){
-			for (int i4=0; i4<=KillChars.Length-1; i4++) {
-				if(KillChars[i4].GetComponent<Enemy>()){
-					KillChars[i4].GetComponent<Enemy>().IamDead();
+			for (int i=0; i<=KillChars.Length-1; i++) {
+				if(KillChars[i].GetComponent<Enemy>()){
+					KillChars[i].GetComponent<Enemy>().IamDead();
 				}
 			}
 			

@@ -34,7 +34,7 @@ public partial class ParticleSetting
 {
 	public float LightIntensityMult;
 	public float LifeTime;
-	private float timetemp;
+	private float startTime;
 	public Vector3 PositionOffset;
 	public bool RandomRotation;
 	public GameObject SpawnEnd;

@@ -557,8 +557,8 @@ public class GameManager : MonoBehaviour {
 	/// Sizes scale by width and height separately, so the aspect follows the screen: 96 on an 800
 	/// wide page becomes 130 px on a 1080 wide screen.
 	/// </summary>
-	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight){
-        guitextureName.pixelInset = new Rect(0f,0f,Screen.width*(textureWidth/buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight));
+	void GuiTextureSizer(GUITexture guiTexture, float textureWidth, float textureHeight){
+        guiTexture.pixelInset = new Rect(0f,0f,Screen.width*(textureWidth/buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight));
     }
 	
 	void HomePage(){

@@ -17,9 +17,9 @@ public class Hit_Bomb : AS_BulletHiter {
 			Status status= RootObject.GetComponent<Status>();
 			// Renderers are hidden at once and the object lives 2 more seconds, so the explosion
 			// effect can play.
-			Renderer[] mesh = RootObject.GetComponentsInChildren<Renderer>(); 
-			foreach(Renderer mesh1 in mesh){				
-				mesh1.enabled=false;
+			Renderer[] renderers = RootObject.GetComponentsInChildren<Renderer>(); 
+			foreach(Renderer renderer in renderers){				
+				renderer.enabled=false;
 			}
 			// SendMessage requires a receiver unless told otherwise; GameManager shown here has no
 			// AlertSelected or RunSelected.
@@ -61,9 +61,9 @@ public class Hit_Bomb : AS_BulletHiter {
 	/// object for 10 seconds.
 	/// </summary>
 	void SelfExplode(){
-		Renderer[] mesh = RootObject.GetComponentsInChildren<Renderer>(); 
-		foreach(Renderer mesh1 in mesh){				
-			mesh1.enabled=false;
+		Renderer[] renderers = RootObject.GetComponentsInChildren<Renderer>(); 
+		foreach(Renderer renderer in renderers){				
+			renderer.enabled=false;
 		}
 		GameObject.Find("GameManager").SendMessage("HitHimBefore");
 		GameObject.Find("GameManager").SendMessage("KillSelected");

@@ -12,7 +12,7 @@ public partial class ParticleSetting : MonoBehaviour
 
 	public virtual void  Start()
 	{
-		this.timetemp = Time.time;
+		this.startTime = Time.time;
 		gameObject.transform.position = gameObject.transform.position + PositionOffset;
 		// Each rotation component is swapped for a random value in turn, and the result is written
 		// back before the next one is read.
@@ -34,7 +34,7 @@ public partial class ParticleSetting : MonoBehaviour
 	{
 		// Lifetime is measured from Start, so with the default LifeTime of 1 the effect ends one
 		// second after it begins.
-		if (Time.time > this.timetemp + this.LifeTime) {
+		if (Time.time > this.startTime + this.LifeTime) {
 			// The follow-up effect takes this object's position and rotation, so it appears
 			// exactly where this one ends.
 			if (SpawnEnd) {	// We create Spawn end partciles.

@@ -79,10 +79,10 @@ public class Settings : MonoBehaviour
 		}
 	}
 	
-	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	private void GuiTextureSizer(GUITexture guiTexture, float textureWidth, float textureHeight)
 	{
 		// Inset scales with the screen, e.g. a 96-wide icon on a 1600-wide screen gets 1600*96/800
 		// = 192 pixels.
-		guitextureName.pixelInset = new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
+		guiTexture.pixelInset = new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
 	}
 }

@@ -66,10 +66,10 @@ public class StorePage : MonoBehaviour
 		}
 	}
 	
-	private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+	private void GuiTextureSizer(GUITexture guiTexture, float textureWidth, float textureHeight)
 	{
 		// Inset scales with the screen, e.g. a 145-wide button on a 1600-wide screen gets
 		// 1600*145/800 = 290 pixels.
-		guitextureName.pixelInset = new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
+		guiTexture.pixelInset = new Rect(0,0,Screen.width*(textureWidth/buildTexPageWidth),Screen.height*(textureHeight/buildTexPageHeight));
 	}
 }
