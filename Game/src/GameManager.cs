@@ -254,11 +254,11 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 	void RemoveHelp(){
-		HelpFrame.guiTexture.enabled=false;
+		HelpFrame.enabled=false;
 		Time.timeScale=1;
 	}
 	void ShowHelp(){
-		HelpFrame.guiTexture.enabled=true;
+		HelpFrame.enabled=true;
 		Time.timeScale=0;
 	}
 	
@@ -301,8 +301,8 @@ public class GameManager : MonoBehaviour {
 		Debug.Log("Finished");
 		Player.gameObject.audio.clip=lfail;
 		GunHanddle gun= GameObject.Find("Player").GetComponent<GunHanddle>();
-		gun.configurableZoom(Mathf.RoundToInt(0));
-		gun.ZoomAdjustNew(Mathf.RoundToInt(0));
+		gun.configurableZoom(0);
+		gun.ZoomAdjustNew(0);
 		AudioSource.PlayClipAtPoint(Resources.Load("LEVEL COMPLETE") as AudioClip, GameObject.Find("AS_ActionCamera").transform.position);
 		// PDummyCounter counts completions of levels 1 to 6, repeats included.
 		if(CurrentLevel<7)
@@ -435,8 +435,8 @@ public class GameManager : MonoBehaviour {
 	void YouFailed(){
 		Player.gameObject.audio.clip=lfail;
 		GunHanddle gun= GameObject.Find("Player").GetComponent<GunHanddle>();
-		gun.configurableZoom(Mathf.RoundToInt(0));
-		gun.ZoomAdjustNew(Mathf.RoundToInt(0));
+		gun.configurableZoom(0);
+		gun.ZoomAdjustNew(0);
 		AudioSource.PlayClipAtPoint(Resources.Load("MISSION FAILED") as AudioClip, GameObject.Find("AS_ActionCamera").transform.position);
 		LevelFailedScreen.gameObject.SetActive(true);
 		MFMsg.gameObject.SetActive(true);

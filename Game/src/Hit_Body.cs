@@ -22,7 +22,7 @@ public class Hit_Body : AS_BulletHiter {
             // GetInt returns 0 if "GunDamage" was never saved. The integer Random.Range(0, 2)
             // yields 0 or 1.
             RootObject.GetComponent<Status>().ApplyDamage(PlayerPrefs.GetInt("GunDamage"), bullet.transform.forward * bullet.HitForce, Random.Range(0, 2));
-            bullet.GetComponent<AS_Bullet>().enabled = false;
+            bullet.enabled = false;
             RootObject.GetComponent<Status>().CanHit = false;
             // Invoked by name, so renaming readytoHit breaks the reset without a compile error.
             Invoke("readytoHit", 1f);

@@ -14,7 +14,6 @@ public class Hit_Bomb : AS_BulletHiter {
 		
 		// Only objects with a Status component explode; the blood effect below runs for every hit.
 		if(RootObject.GetComponent<Status>()){
-			Status status= RootObject.GetComponent<Status>();
 			// Renderers are hidden at once and the object lives 2 more seconds, so the explosion
 			// effect can play.
 			Renderer[] renderers = RootObject.GetComponentsInChildren<Renderer>(); 

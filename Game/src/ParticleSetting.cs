@@ -38,7 +38,7 @@ public partial class ParticleSetting : MonoBehaviour
 			// The follow-up effect takes this object's position and rotation, so it appears
 			// exactly where this one ends.
 			if (SpawnEnd) {	// We create Spawn end partciles.
-                GameObject g = (GameObject)Instantiate(SpawnEnd, this.gameObject.transform.position, this.gameObject.transform.rotation);
+                Instantiate(SpawnEnd, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			}
 			
 			Destroy(this.gameObject);

@@ -66,9 +66,7 @@ public class SmoothMouseLook : MonoBehaviour {
 		originalRotation = transform.localRotation;
 		
 		// Keep only the camera's yaw so the start view has no pitch or roll.
-		Vector3 temp = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
-		
-		originalRotation.eulerAngles = temp;
+		originalRotation.eulerAngles = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
 		
 		sensitivityAmt = sensitivity;
 		

@@ -45,12 +45,12 @@ public class SoundOnOff : MonoBehaviour {
 		if(PlayerPrefs.GetString("Sound") != "On")
 		{
 			AudioListener.volume = 0;
-			transform.guiTexture.guiTexture.texture = OffTexture;
+			transform.guiTexture.texture = OffTexture;
 		}
 		else	
 		{
 			AudioListener.volume = 1;
-			transform.guiTexture.guiTexture.texture = onTexture;
+			transform.guiTexture.texture = onTexture;
 		}
 	}
 	
@@ -59,7 +59,7 @@ public class SoundOnOff : MonoBehaviour {
 		// Toggles the stored value, listener volume and icon together so they stay in step.
 		if(PlayerPrefs.GetString("Sound") != "On")
 		{
-			transform.guiTexture.guiTexture.texture = onTexture;
+			transform.guiTexture.texture = onTexture;
 			Debug.Log("On");
 			PlayerPrefs.SetString("Sound", "On");
 			AudioListener.volume = 1;
@@ -67,7 +67,7 @@ public class SoundOnOff : MonoBehaviour {
 		else
 		{
 			AudioListener.volume = 0;
-			transform.guiTexture.guiTexture.texture = OffTexture;
+			transform.guiTexture.texture = OffTexture;
 			PlayerPrefs.SetString("Sound", "Off");
 			Debug.Log("Off");
 		}
