@@ -108,7 +108,7 @@ public class Enemy : MonoBehaviour
 		// Animation 2 is the death state set by IamDead, so a dead enemy ignores alerts.
 		if(MyAnimator.GetInteger("CurrentAnimation")!=2)
 		{
-			MyAnimator.SetInteger("CurrentAnimation",4);
+			MyAnimator.SetInteger("CurrentAnimation",(int)SkillListing.Alertness);
 			CanMove=false;
 		}
 	}
@@ -135,7 +135,7 @@ public class Enemy : MonoBehaviour
 	{
 		if(MyAnimator && MyAnimator.GetInteger("CurrentAnimation")!=2)
 		{
-			MyAnimator.SetInteger("CurrentAnimation",4);
+			MyAnimator.SetInteger("CurrentAnimation",(int)SkillListing.Alertness);
 			CanMove=false;
 			// The alert animation plays for waitForRun seconds before running starts.
 			Invoke("RunMe",waitForRun);

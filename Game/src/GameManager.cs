@@ -95,16 +95,16 @@ public class GameManager : MonoBehaviour {
 		TotalReward= GameObject.Find("TotalBonus").guiText;
 		
 		
-		GuiTextureSizer(Task,  800,1280);
+		GuiTextureSizer(Task, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(StartGame, 96, 96);
 		GuiTextureSizer(TargetPic, 348, 450);
 		GuiTextureSizer(DummyTarget, 380, 246);
 		GuiTextureSizer(PauseBtn, 50, 50);
 		LevelCompledScreen= GameObject.Find("LevelComplete").guiTexture;
-		GuiTextureSizer(LevelCompledScreen, 800, 1280);
+		GuiTextureSizer(LevelCompledScreen, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(MCNext, 318, 152);
 		LevelFailedScreen= GameObject.Find("LevelFailed").guiTexture;
-		GuiTextureSizer(LevelFailedScreen, 800, 1280);
+		GuiTextureSizer(LevelFailedScreen, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(MFRetry, 318, 152);
 		GuiTextureSizer(LFPic, 416, 346);
 		
@@ -135,7 +135,7 @@ public class GameManager : MonoBehaviour {
 		MFRetry.gameObject.SetActive(false);
 		MCNext.gameObject.SetActive(false);
 		if(HelpFrame)
-		GuiTextureSizer(HelpFrame, 800, 1280);
+		GuiTextureSizer(HelpFrame, buildTexPageWidth, buildTexPageHeight);
 		AssignTask();
 		HideHud();
 		// Levels 1 to 10 use the dummy picture, higher levels enable TargetPic in AssignTask

@@ -19,7 +19,7 @@ public class Settings : MonoBehaviour
 	
 	void Start()
 	{
-		GuiTextureSizer(BG, 800, 1280);
+		GuiTextureSizer(BG, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(Home, 96, 96);
 		GuiTextureSizer(Sound, 96,96);
 		GuiTextureSizer(Mgames, 96,96);

@@ -27,7 +27,7 @@ public class StorePage : MonoBehaviour
 	void Start () 
 	{
 		GuiTextureSizer(comeback, 549, 98);
-		GuiTextureSizer(Packages, 800, 1280);
+		GuiTextureSizer(Packages, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(BuyNoAdds, 145, 89);
 		GuiTextureSizer(Buypack1, 145, 89);
 		GuiTextureSizer(Buypack2, 145, 89);
