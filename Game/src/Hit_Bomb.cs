@@ -20,8 +20,8 @@ public class Hit_Bomb : AS_BulletHiter {
 			foreach(Renderer renderer in renderers){				
 				renderer.enabled=false;
 			}
-			// SendMessage requires a receiver unless told otherwise; GameManager shown here has no
-			// AlertSelected or RunSelected.
+			// SendMessage requires a receiver unless told otherwise; AlertSelected and RunSelected
+			// are the AlertManager's, on the same object as the GameManager.
 			GameObject.Find("GameManager").SendMessage("HitHeadOnly");
 			GameObject.Find("GameManager").SendMessage("AlertSelected");
 			GameObject.Find("GameManager").SendMessage("RunSelected");
